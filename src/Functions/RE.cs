@@ -1,0 +1,94 @@
+using System;
+using System.Text.RegularExpressions;
+using System.Collections.Generic;
+
+namespace Functions
+{
+	public class RE
+	{
+		public RE()
+		{
+		}
+
+		public static bool Match(string ATemplate,string AInput)
+		{
+			return Regex.IsMatch(AInput,ATemplate, RegexOptions.IgnoreCase);
+		}
+
+		public static bool Match(string ATemplate,string AInput, RegexOptions opt)
+		{
+			return Regex.IsMatch(AInput,ATemplate, opt);
+		}
+
+		public static bool Match(string ATemplate, string AInput, out List<string> matches, RegexOptions opt)
+		{
+			Match m=Regex.Match(AInput,ATemplate, opt);
+			bool r=m.Success;
+			matches = new List<string>();
+			// The first entry is the whole input, not the matched text; each group then adds its
+			// captures, or "" when it captured nothing.
+			if (r) matches.Add(AInput);
+			while(m.Success)
+			{
+				// The loop runs to Groups.Count inclusive, one past the last group index; Groups
+				// returns an unsuccessful empty group there, so an extra "" is added for every
+				// match.
+				for(int i=1;i<=m.Groups.Count;i++)
+				{
+					Group group = m.Groups[i];
+					CaptureCollection cc=group.Captures;
+					if (cc.Count > 0)
+					{
+						for (int j=0; j < cc.Count; j++)
+						{
+							Capture c=cc[j];
+							string v=c.Value;
+							matches.Add(v);
+						}
+					}
+					else
+					{
+						matches.Add("");
+					}
+				}
+				m=m.NextMatch();
+			}
+			return r;
+		}
+
+		public static bool Match(string ATemplate, string AInput, out List<string> matches)
+		{
+			bool r = Match(ATemplate, AInput, out matches, RegexOptions.IgnoreCase);
+			return r;
+		}
+
+		public static string ReplaceRegExpr(string ATemplate,string AReplace,string AString,RegexOptions opt)
+		{
+			try
+			{
+				// An invalid pattern or a regex failure returns the input unchanged instead of
+				// throwing.
+				return Regex.Replace(AString,ATemplate,AReplace,opt);
+			}
+			catch
+			{
+				return AString;
+			}
+		}
+
+		public static string ReplaceRegExpr(string ATemplate,string AReplace,string AString)
+		{
+			// Without options this overload is case-insensitive; an option set passed by the
+			// caller replaces that default entirely.
+			return ReplaceRegExpr(ATemplate,AReplace,AString,RegexOptions.IgnoreCase);
+		}
+
+		public static string[] SplitRegExpr(string ATemplate,string AString)
+		{
+			string[] r=Regex.Split(AString,ATemplate);
+			return r;
+		}
+
+
+	}
+}
