@@ -25,15 +25,12 @@ namespace Functions
 			Match m=Regex.Match(AInput,ATemplate, opt);
 			bool r=m.Success;
 			matches = new List<string>();
-			// The first entry is the whole input, not the matched text; each group then adds its
+			// The first entry is the first match's text; each group of every match then adds its
 			// captures, or "" when it captured nothing.
-			if (r) matches.Add(AInput);
+			if (r) matches.Add(m.Value);
 			while(m.Success)
 			{
-				// The loop runs to Groups.Count inclusive, one past the last group index; Groups
-				// returns an unsuccessful empty group there, so an extra "" is added for every
-				// match.
-				for(int i=1;i<=m.Groups.Count;i++)
+				for(int i=1;i<m.Groups.Count;i++)
 				{
 					Group group = m.Groups[i];
 					CaptureCollection cc=group.Captures;

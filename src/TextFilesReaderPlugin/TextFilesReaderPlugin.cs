@@ -264,7 +264,8 @@ namespace TextFilesReaderPlugin
 				Result.Text = ReadFileWithAnyEncoding(fname);
 				Result.Path = GetRelativePath(Folder,Path.GetFullPath(fname));
                 Result.ID = filePointer;
-				if (filePointer == 0) BOF = true;
+				BOF = filePointer == 0;
+				EOF = false;
 			}
 			else
 			{
@@ -291,7 +292,8 @@ namespace TextFilesReaderPlugin
                 Result.ID = filePointer;
                 // EOF is set while returning the last item, so the following Next returns an empty
                 // object instead of reading past the end.
-                if (filePointer == files.Count - 1) EOF = true;
+                BOF = filePointer == 0;
+                EOF = filePointer == files.Count - 1;
 			}
 			else
 			{
@@ -311,9 +313,8 @@ namespace TextFilesReaderPlugin
 				Result.Text = ReadFileWithAnyEncoding(fname);
 				Result.Path = GetRelativePath(Folder, Path.GetFullPath(fname));
                 Result.ID = filePointer;
-                // EOF is not cleared here, so after Last, First still leaves Next reporting the
-                // end.
                 BOF = true;
+                EOF = files.Count == 1;
 			}
 			else
 			{
@@ -334,6 +335,7 @@ namespace TextFilesReaderPlugin
 				Result.Text = ReadFileWithAnyEncoding(fname);
 				Result.Path = GetRelativePath(Folder, Path.GetFullPath(fname));
                 Result.ID = filePointer;
+                BOF = files.Count == 1;
                 EOF = true;
 			}
 			else
