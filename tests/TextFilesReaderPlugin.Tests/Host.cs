@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
+using WSInterfaces;
 using Xunit;
 
 // The dialogs and the plug-in's settings file are shared: one test at a time.
@@ -51,6 +54,29 @@ namespace TextFilesReaderPlugin.Tests
 		public static Control Control(Form form, string name)
 		{
 			return form.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>
+		/// The text in the given code page, UTF-8 unless told.
+		/// </summary>
+		public static byte[] Bytes(string text, int codePage = 65001)
+		{
+			return Encoding.GetEncoding(codePage).GetBytes(text);
+		}
+
+		/// <summary>
+		/// Every item of the collection, read forward as the host reads it.
+		/// </summary>
+		public static List<IPluginDataObject> Read(ICollectionReaderPlugin reader)
+		{
+			reader.Reset();
+			List<IPluginDataObject> items = new List<IPluginDataObject>();
+			for (IPluginDataObject item = reader.First(); reader.Count > 0; item = reader.Next())
+			{
+				items.Add(item);
+				if (reader.EOF) break;
+			}
+			return items;
 		}
 
 		/// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using WSInterfaces;
 using Xunit;
 
@@ -8,22 +7,11 @@ namespace TextFilesReaderPlugin.Tests
 {
 	public class NavigationTests
 	{
-		static byte[] Text(string s)
-		{
-			return Encoding.UTF8.GetBytes(s);
-		}
-
 		[Fact]
 		public void ReadsForwardAndBackwardAndAgainFromFirst()
 		{
-			ICollectionReaderPlugin reader = Host.Configure(Host.Folder("a.txt", Text("один"), "b.txt", Text("два"), "c.txt", Text("три")), false);
-			reader.Reset();
-			List<string> seen = new List<string>();
-			for (IPluginDataObject item = reader.First(); ; item = reader.Next())
-			{
-				seen.Add(item.Text);
-				if (reader.EOF) break;
-			}
+			ICollectionReaderPlugin reader = Host.Configure(Host.Folder("a.txt", Host.Bytes("один"), "b.txt", Host.Bytes("два"), "c.txt", Host.Bytes("три")), false);
+			List<string> seen = Host.Read(reader).Select(i => i.Text).ToList();
 			// The folder's order is the file system's: backward must be forward reversed.
 			Assert.Equal(new[] { "два", "один", "три" }, seen.OrderBy(t => t));
 
@@ -50,7 +38,7 @@ namespace TextFilesReaderPlugin.Tests
 		[Fact]
 		public void OneFileFolderEndsAfterItsFile()
 		{
-			ICollectionReaderPlugin reader = Host.Configure(Host.Folder("a.txt", Text("один")), false);
+			ICollectionReaderPlugin reader = Host.Configure(Host.Folder("a.txt", Host.Bytes("один")), false);
 			reader.Reset();
 			Assert.Equal("один", reader.First().Text);
 			Assert.True(reader.BOF && reader.EOF);
