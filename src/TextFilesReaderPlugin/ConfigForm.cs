@@ -78,13 +78,14 @@ namespace TextFilesReaderPlugin
 
         private void button1_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog fb = new FolderBrowserDialog();
-
-            if (Directory.Exists(tbFolder.Text))
-                fb.SelectedPath= tbFolder.Text;
-            if (fb.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog fb = new FolderBrowserDialog())
             {
-                tbFolder.Text = fb.SelectedPath;
+                if (Directory.Exists(tbFolder.Text))
+                    fb.SelectedPath= tbFolder.Text;
+                if (fb.ShowDialog() == DialogResult.OK)
+                {
+                    tbFolder.Text = fb.SelectedPath;
+                }
             }
         }
 

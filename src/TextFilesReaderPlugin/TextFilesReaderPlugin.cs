@@ -149,9 +149,11 @@ namespace TextFilesReaderPlugin
 						//Теперь обработаем, если это RTF
 						try
 						{
-							RichTextBox rtf=new RichTextBox();
-							rtf.Rtf=fullText;
-							fullText=rtf.Text;
+							using (RichTextBox rtf=new RichTextBox())
+							{
+								rtf.Rtf=fullText;
+								fullText=rtf.Text;
+							}
 						}
 						catch 
 						{
@@ -186,9 +188,9 @@ namespace TextFilesReaderPlugin
 
 
 				//переводы
-				html = RE.ReplaceRegExpr("<br[^>]+>", "[br]", html, RegexOptions.IgnoreCase);
+				html = RE.ReplaceRegExpr("<br[^>]*>", "[br]", html, RegexOptions.IgnoreCase);
 				//горизонтальные линии
-				html = RE.ReplaceRegExpr("<hr[^>]+>", "-----------------------------[nl]", html, RegexOptions.IgnoreCase);
+				html = RE.ReplaceRegExpr("<hr[^>]*>", "-----------------------------[nl]", html, RegexOptions.IgnoreCase);
 				//списки
                 html = RE.ReplaceRegExpr("<li[^>]*>", "[nl]* ", html, RegexOptions.IgnoreCase);
 
@@ -373,14 +375,16 @@ namespace TextFilesReaderPlugin
 
 		public void Configure()
 		{
-			ConfigForm fc = new ConfigForm();
-			// Settings are copied even if the dialog was closed without OK, from whatever the
-			// controls hold.
-			fc.ShowDialog();
-			Folder = fc.Folder;
-			SubFolders = fc.SubFolders;
-			extensions = fc.Extensions;
-			preserveHtmlFormatting = fc.PreserveHtmlFormat;
+			using (ConfigForm fc = new ConfigForm())
+			{
+				// Settings are copied even if the dialog was closed without OK, from whatever the
+				// controls hold.
+				fc.ShowDialog();
+				Folder = fc.Folder;
+				SubFolders = fc.SubFolders;
+				extensions = fc.Extensions;
+				preserveHtmlFormatting = fc.PreserveHtmlFormat;
+			}
 		}
 
 		public bool Available

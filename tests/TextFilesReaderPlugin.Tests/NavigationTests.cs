@@ -14,6 +14,7 @@ namespace TextFilesReaderPlugin.Tests
 			List<string> seen = Host.Read(reader).Select(i => i.Text).ToList();
 			// The folder's order is the file system's: backward must be forward reversed.
 			Assert.Equal(new[] { "два", "один", "три" }, seen.OrderBy(t => t));
+			Assert.Equal(seen[1], reader.Previous().Text);
 
 			List<string> back = new List<string>();
 			for (IPluginDataObject item = reader.Last(); ; item = reader.Previous())
