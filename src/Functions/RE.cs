@@ -32,15 +32,12 @@ namespace Functions
 			{
 				for(int i=1;i<m.Groups.Count;i++)
 				{
-					Group group = m.Groups[i];
-					CaptureCollection cc=group.Captures;
+					CaptureCollection cc=m.Groups[i].Captures;
 					if (cc.Count > 0)
 					{
 						for (int j=0; j < cc.Count; j++)
 						{
-							Capture c=cc[j];
-							string v=c.Value;
-							matches.Add(v);
+							matches.Add(cc[j].Value);
 						}
 					}
 					else
@@ -55,8 +52,7 @@ namespace Functions
 
 		public static bool Match(string ATemplate, string AInput, out List<string> matches)
 		{
-			bool r = Match(ATemplate, AInput, out matches, RegexOptions.IgnoreCase);
-			return r;
+			return Match(ATemplate, AInput, out matches, RegexOptions.IgnoreCase);
 		}
 
 		public static string ReplaceRegExpr(string ATemplate,string AReplace,string AString,RegexOptions opt)
@@ -82,8 +78,7 @@ namespace Functions
 
 		public static string[] SplitRegExpr(string ATemplate,string AString)
 		{
-			string[] r=Regex.Split(AString,ATemplate);
-			return r;
+			return Regex.Split(AString,ATemplate);
 		}
 
 
